@@ -368,6 +368,7 @@ namespace Fclock
                 if(!OK)
                 {
                     loadCmbItems();
+                    cmbLang.SelectedIndexChanged -= cmbLang_SelectedIndexChanged;
                     cmbLang.SelectedIndexChanged += cmbLang_SelectedIndexChanged;
                     for(int t = 0; t<cmbLang.Items.Count; t++)
                     {
