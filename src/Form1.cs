@@ -89,15 +89,15 @@ namespace Fclock
                  
                 btnSAve.Enabled = false;
                 btnReload.Enabled = false;
-
-                Punches = new Punches(this);
-
-                timer1.Start();
             }
             catch (Exception ex)
             {
                 debug.Add_text("ERROR: Form1 Exception : " + ex.Message);
             }
+
+            Punches = new Punches(this);
+
+            timer1.Start();
             
             
         }
